@@ -333,6 +333,7 @@ namespace GalsaNex
             this.txtTitle.Name = "txtTitle";
             this.txtTitle.Size = new System.Drawing.Size(129, 19);
             this.txtTitle.TabIndex = 95;
+            this.txtTitle.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtTitle_KeyPress);
             // 
             // txtCode
             // 

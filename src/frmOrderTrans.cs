@@ -439,6 +439,9 @@ namespace GalsaNex
                 
                 CurrStockCode=aDataSet.Tables["ORDERTRANS"].Rows[aRowNo]["STOCKCODE"].ToString();
                 CurrStockName = aDataSet.Tables["ORDERTRANS"].Rows[aRowNo]["STOCKNAME"].ToString();
+                CurrStockTalentProp = Convert.ToDouble(aDataSet.Tables["ORDERTRANS"].Rows[aRowNo]["TALENTPROP"].ToString());
+                txtBarcode.Text = aDataSet.Tables["ORDERTRANS"].Rows[aRowNo]["BARCODE"].ToString();
+                txtDiscountProp.Text = aDataSet.Tables["ORDERTRANS"].Rows[aRowNo]["DISCOUNTPROP"].ToString();
             }
         }
 
@@ -467,6 +470,7 @@ namespace GalsaNex
                     // row indexes used by the save loop then match what the grid shows. The
                     // database row itself is removed later through DeleteRecList.
                     aDataSet.Tables["ORDERTRANS"].AcceptChanges();
+                    OrderAmountCalculation();
                 }
             }
         }
@@ -714,7 +718,7 @@ namespace GalsaNex
                         // Pads the counter with leading zeros to seven digits. The loop runs 7
                         // minus length times, so counter 42 gives "0000042" and then "MB0000042".
                         // A counter of seven or more digits gets no padding.
-                        for (int i = 1; i < 8 - OrderNo.Length; i++)
+                        for (int i = OrderNo.Length; i < 7; i++)
                         {
                             OrderNo = "0" + OrderNo;
                         }
@@ -804,6 +808,7 @@ namespace GalsaNex
                         aDataSet.Tables["ORDERTRANS"].Rows.Clear();
                         OrderNo = "";
                     }
+                    IsOldRecord = false;
                 }
             }
             else
@@ -872,6 +877,7 @@ namespace GalsaNex
                 txtPiece.Text = aReader["PIECE"].ToString();
                 txtSalePrice.Text = aReader["PRICE"].ToString();
                 txtBarcode.Text = aReader["STOCKBARCODE"].ToString();
+                CurrStockTalentProp = Convert.ToDouble(aReader["TALENTPROP"].ToString());
                 FillGridStockValue(-1);
             }
 
