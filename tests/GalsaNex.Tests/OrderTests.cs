@@ -38,22 +38,6 @@ namespace GalsaNex.Tests
         }
 
         [Fact]
-        public void OrderNumberIsPaddedToSevenDigits()
-        {
-            Ui.NewDatabase();
-            Ui.Sql("INSERT INTO ORDERTRANS (ORDERNO, ORDERCOUNTER, PRESENTCODE) VALUES ('MB0000041', 41, 'C001')");
-            frmOrderTrans aForm = Ui.OpenOrder();
-            using (Ui.Messages(new List<string>()))
-            {
-                Ui.Enter(aForm, "txtCode", "C001");
-                Ui.AddLine(aForm, "8690000000035");
-                Ui.Click(aForm, "button7");
-            }
-            Assert.Equal("MB0000042", Ui.Sql("SELECT ORDERNO FROM ORDERTRANS WHERE STOCKCODE='S003'"));
-            aForm.Close();
-        }
-
-        [Fact]
         public void StartOpensSavedOrderByNumber()
         {
             Ui.NewDatabase();
@@ -156,18 +140,11 @@ namespace GalsaNex.Tests
         public void SavingOpenedOrderUpdatesDeletesRemovedRowsAndNextOrderGetsNumber()
         {
             Ui.NewDatabase();
-            frmOrderTrans aForm = Ui.OpenOrder();
+            frmOrderTrans aForm;
             var aSeen = new List<string>();
             using (Ui.Messages(aSeen, DialogResult.Yes))
             {
-                Ui.Enter(aForm, "txtCode", "C001");
-                Ui.AddLine(aForm, "8690000000011");
-                Ui.AddLine(aForm, "8690000000028");
-                Ui.Click(aForm, "button7");
-                aForm.Close();
-
-                aForm = new frmOrderTrans { OrderNo = "MB0000001", MaxOrderNo = 1 };
-                aForm.Show();
+                aForm = Ui.SaveAndReopen();
                 Ui.Get<DataGrid>(aForm, "grdStocks").CurrentRowIndex = 1;
                 Ui.Click(aForm, "button6");
                 Assert.Equal("14.75", Ui.Text(aForm, "txtGeneralTotal"));

@@ -31,17 +31,10 @@ namespace GalsaNex.Tests
         public void OpenedOrderSentAgainReplacesItsServerRows()
         {
             Ui.NewDatabase(1);
-            frmOrderTrans aForm = Ui.OpenOrder();
+            frmOrderTrans aForm;
             using (Ui.Messages(new List<string>()))
             {
-                Ui.Enter(aForm, "txtCode", "C001");
-                Ui.AddLine(aForm, "8690000000011");
-                Ui.AddLine(aForm, "8690000000028");
-                Ui.Click(aForm, "button7");
-                aForm.Close();
-
-                aForm = new frmOrderTrans { OrderNo = "MB0000001", MaxOrderNo = 1 };
-                aForm.Show();
+                aForm = Ui.SaveAndReopen();
                 Ui.Get<DataGrid>(aForm, "grdStocks").CurrentRowIndex = 0;
                 Ui.Click(aForm, "button3");
                 Ui.Get<TextBox>(aForm, "txtPiece").Text = "5";

@@ -91,6 +91,20 @@ namespace GalsaNex.Tests
             return aForm;
         }
 
+        /// <summary>Saves an order of C001 with S001 and S002, and opens it again by its number.</summary>
+        public static frmOrderTrans SaveAndReopen()
+        {
+            frmOrderTrans aForm = OpenOrder();
+            Enter(aForm, "txtCode", "C001");
+            AddLine(aForm, "8690000000011");
+            AddLine(aForm, "8690000000028");
+            Click(aForm, "button7");
+            aForm.Close();
+            aForm = new frmOrderTrans { OrderNo = "MB0000001", MaxOrderNo = 1 };
+            aForm.Show();
+            return aForm;
+        }
+
         public static DataTable Rows(frmOrderTrans aForm)
         {
             return Get<DataSet>(aForm, "aDataSet").Tables["ORDERTRANS"];
