@@ -191,16 +191,10 @@ namespace GalsaNex.Tests
             return aField == null ? null : (string)aField.GetValue(aForm);
         }
 
-        /// <summary>Closes the message box as its button for Result would.</summary>
-        public static void Answer(Form aForm, DialogResult Result)
-        {
-            aForm.DialogResult = Result;
-        }
-
-        /// <summary>Records the text of each message box and answers it with Result.</summary>
+        /// <summary>Records the text of each message box and closes it as its button for Result would.</summary>
         public static IDisposable Messages(List<string> Seen, DialogResult Result = DialogResult.OK)
         {
-            return Dialogs(aForm => { Seen.Add(Message(aForm)); Answer(aForm, Result); });
+            return Dialogs(aForm => { Seen.Add(Message(aForm)); aForm.DialogResult = Result; });
         }
     }
 }
