@@ -11,6 +11,8 @@ namespace GalsaNex
         [STAThread]
         static void Main(string[] args)
         {
+            // An error that reaches the message loop is shown and the program goes on.
+            Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e) { MessageBox.Show("Aşağıdaki Hata Oluştu : " + e.Exception.Message); };
             frmOrderTrans aForm = new frmOrderTrans();
             if (args.Length > 0)
             {

@@ -125,6 +125,7 @@ namespace GalsaNex
             // only. This relies on every row of one order carrying the same header values.
             txtCode.Text = aDataSet.Tables["ORDERTRANS"].Rows[0]["PRESENTCODE"].ToString();
             txtTitle.Text = aDataSet.Tables["ORDERTRANS"].Rows[0]["PRESENTTITLE"].ToString();
+            SearchCustomer("CODE", txtCode.Text);
             string TransDateStr = aDataSet.Tables["ORDERTRANS"].Rows[0]["TRANSDATE"].ToString();
             // A blank stored date leaves the picker at its current value.
             if ((TransDateStr != "") && (TransDateStr != null) && (TransDateStr != " "))
@@ -299,7 +300,7 @@ namespace GalsaNex
 
         private void SearchCustomer(string AFieldName, string AFieldValue)
         {
-            if (CheckCustomerRecord())
+            if (CheckCustomerRecord(AFieldName, AFieldValue))
             {
                 // The customer lookup ignores letter case on both sides.
                 aCommand.CommandText = "SELECT CODE, TITLE, STOCKSALEPRICENO FROM PRESENT WHERE UPPER(" + AFieldName + ")=UPPER(@value)";
@@ -431,7 +432,7 @@ namespace GalsaNex
         {
             // Remembering the selected row index makes the next add button press overwrite that
             // row instead of appending a new one.
-            aRowNo = grdStocks.CurrentRowIndex;
+            aRowNo = GetRowNo();
             if (aRowNo > -1)
             {
                 txtPiece.Text = aDataSet.Tables["ORDERTRANS"].Rows[aRowNo]["PIECE"].ToString();
@@ -452,7 +453,7 @@ namespace GalsaNex
 
         private void DeleteCurrentRow()
         {
-            int CurrRowNo = grdStocks.CurrentRowIndex;
+            int CurrRowNo = GetRowNo();
             if (CurrRowNo > -1)
             {
                 if (MessageBox.Show("Aktif Satır Silinecektir, Emin misiniz?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -477,7 +478,7 @@ namespace GalsaNex
 
         private void button8_Click(object sender, EventArgs e) // Get Stock Color Value
         {
-            if (grdStocks.CurrentRowIndex > -1)
+            if (GetRowNo() > -1)
             {
                 string CurrStockCode = aDataSet.Tables["ORDERTRANS"].Rows[grdStocks.CurrentRowIndex]["STOCKCODE"].ToString();
                 if (CurrStockCode != "")
@@ -598,6 +599,9 @@ namespace GalsaNex
         private int GetRowNo()
         {
             int RowNo = -1;
+            // The grid's row counts only when the table holds it: an empty grid may report row 0.
+            if (grdStocks.CurrentRowIndex < aDataSet.Tables["ORDERTRANS"].Rows.Count)
+                RowNo = grdStocks.CurrentRowIndex;
             return RowNo;
         }
         
@@ -703,7 +707,7 @@ namespace GalsaNex
             // For an existing order the original TransTime loaded from the first row is kept. Only
             // a new order gets the current time.
             string CurrTransTime = System.DateTime.Now.ToLongTimeString();
-            if (CheckCustomerRecord())
+            if (CheckCustomerRecord("CODE", txtCode.Text))
             {
                 RowCount = aDataSet.Tables["ORDERTRANS"].Rows.Count;
                 if (RowCount > 0)
@@ -817,15 +821,15 @@ namespace GalsaNex
             }
         }
 
-        private bool CheckCustomerRecord()
+        private bool CheckCustomerRecord(string AFieldName, string AFieldValue)
         {
-            string SqlStatus = "SELECT COUNT(ID) FROM PRESENT WHERE CODE=@CODE";
-            if (txtCode.Text != "")
+            string SqlStatus = "SELECT COUNT(ID) FROM PRESENT WHERE " + AFieldName + "=@CODE";
+            if (AFieldValue != "")
             {
                 SqlServerCE.SqlCeCommand aComm = new SqlServerCE.SqlCeCommand();
                 aComm.Connection = aConn;
                 aComm.CommandText = SqlStatus;
-                aComm.Parameters.AddWithValue("@CODE", txtCode.Text);
+                aComm.Parameters.AddWithValue("@CODE", AFieldValue);
                 SqlServerCE.SqlCeDataReader aRead = aComm.ExecuteReader();
                 aRead.Read();
                 aComm.Parameters.Clear();
@@ -844,7 +848,7 @@ namespace GalsaNex
 
         private void grdStocks_DoubleClick(object sender, EventArgs e)
         {
-            if (grdStocks.CurrentRowIndex > -1)
+            if (GetRowNo() > -1)
             {
                 ViewStockDetail();
             }

@@ -73,15 +73,53 @@ namespace GalsaNex.Tests
         }
 
         [Fact]
-        public void TitleEnterFindsCustomerAndItsPriceLevel()
+        public void CustomerIsFoundByTitleWithCodeEmptyAndByCodeInAnyCase()
         {
             Ui.NewDatabase();
             frmOrderTrans aForm = Ui.OpenOrder();
-            Ui.Enter(aForm, "txtCode", "C001");
-            Ui.Enter(aForm, "txtTitle", "Özgür giyim");
-            Assert.Equal("C002", Ui.Text(aForm, "txtCode"));
-            Ui.Enter(aForm, "txtBarcode", "8690000000011");
-            Assert.Equal("14", Ui.Text(aForm, "txtSalePrice"));
+            var aSeen = new List<string>();
+            using (Ui.Messages(aSeen))
+            {
+                Ui.Enter(aForm, "txtTitle", "Özgür giyim");
+                Assert.Equal("C002", Ui.Text(aForm, "txtCode"));
+                Ui.Enter(aForm, "txtBarcode", "8690000000011");
+                Assert.Equal("14", Ui.Text(aForm, "txtSalePrice"));
+                Ui.Enter(aForm, "txtCode", "c001");
+            }
+            Assert.Empty(aSeen);
+            Assert.Equal("Yıldız Tekstil", Ui.Text(aForm, "txtTitle"));
+            aForm.Close();
+        }
+
+        [Fact]
+        public void OpenedOrderUsesItsCustomersPriceLevel()
+        {
+            Ui.NewDatabase();
+            Ui.Sql("INSERT INTO ORDERTRANS (ORDERNO, ORDERCOUNTER, PRESENTCODE, PRESENTTITLE, STOCKCODE, PIECE) VALUES ('MB0000001', 1, 'C002', 'Özgür Giyim', 'S001', 2)");
+            frmOrderTrans aForm = new frmOrderTrans { OrderNo = "MB0000001", MaxOrderNo = 1 };
+            aForm.Show();
+            Ui.Enter(aForm, "txtBarcode", "8690000000028");
+            Assert.Equal("48", Ui.Text(aForm, "txtSalePrice"));
+            aForm.Close();
+        }
+
+        [Fact]
+        public void RowButtonsDoNothingOnAnEmptyGrid()
+        {
+            Ui.NewDatabase();
+            frmOrderTrans aForm = Ui.OpenOrder();
+            var aSeen = new List<string>();
+            using (Ui.Messages(aSeen))
+            {
+                Ui.Click(aForm, "button3");
+                Ui.Click(aForm, "button6");
+                Ui.Click(aForm, "button8");
+                Ui.Raise(Ui.Get<DataGrid>(aForm, "grdStocks"), "OnDoubleClick");
+                Ui.Enter(aForm, "txtCode", "C001");
+                Ui.AddLine(aForm, "8690000000011");
+            }
+            Assert.Empty(aSeen);
+            Assert.Single(Ui.Rows(aForm).Rows);
             aForm.Close();
         }
 
