@@ -823,13 +823,13 @@ namespace GalsaNex
 
         private bool CheckCustomerRecord(string AFieldName, string AFieldValue)
         {
-            string SqlStatus = "SELECT COUNT(ID) FROM PRESENT WHERE " + AFieldName + "=@CODE";
+            string SqlStatus = "SELECT COUNT(ID) FROM PRESENT WHERE " + AFieldName + "=@value";
             if (AFieldValue != "")
             {
                 SqlServerCE.SqlCeCommand aComm = new SqlServerCE.SqlCeCommand();
                 aComm.Connection = aConn;
                 aComm.CommandText = SqlStatus;
-                aComm.Parameters.AddWithValue("@CODE", AFieldValue);
+                aComm.Parameters.AddWithValue("@value", AFieldValue);
                 SqlServerCE.SqlCeDataReader aRead = aComm.ExecuteReader();
                 aRead.Read();
                 aComm.Parameters.Clear();
