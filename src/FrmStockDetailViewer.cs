@@ -69,6 +69,10 @@ namespace GalsaNex
 				{
 					components.Dispose();
 				}
+				if (aImage != null)
+				{
+					aImage.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -386,6 +390,8 @@ namespace GalsaNex
 			{
 				MessageBox.Show(ex + " : Veritabanında Sorgulama Gerçekleştirilemedi.");
 			}
+			// Everything shown is read by now; the grid keeps its rows without the connection.
+			aConn.Close();
 			if(@global.WorkKind == 1)
 			{
 				frmOrderTrans aOrderTrans = new frmOrderTrans();
@@ -394,26 +400,32 @@ namespace GalsaNex
 					aOrderTrans.PrepareFBConnection();
 				}
 				catch{MessageBox.Show("Server Veritabanında Bakiye Sorgulaması Gerçekleştirilemedi.");}
-				// Closed is 0 in ConnectionState, so this is true for any state except Closed,
-				// including after a failed PrepareFBConnection.
-				if(Convert.ToBoolean(aOrderTrans.aFBConnection.State) == true)
+				// A blank server setting makes no connection. Closed is 0 in ConnectionState, so
+				// this is true only for a connection that opened.
+				if((aOrderTrans.aFBConnection != null) && (Convert.ToBoolean(aOrderTrans.aFBConnection.State) == true))
 				{
 					aFBTrans = aOrderTrans.aFBConnection.BeginTransaction();
-					aFBCommand = new FbCommand();
-					aFBCommand.Connection = aOrderTrans.aFBConnection;
-					aFBCommand.Transaction = aFBTrans;
-					FillStockRemainderValue();
-					aReader.Close();
-					aFBCommand.Parameters.Clear();
+					try
+					{
+						aFBCommand = new FbCommand();
+						aFBCommand.Connection = aOrderTrans.aFBConnection;
+						aFBCommand.Transaction = aFBTrans;
+						FillStockRemainderValue();
+						aFBReader.Close();
+						aFBCommand.Parameters.Clear();
 
-					aRemainderColorCommand = new FbCommand();
-					aRemainderColorCommand.Connection = aOrderTrans.aFBConnection;
-					aRemainderBind = new BindingSource();
-					FillStockColorRemainderValue();
+						aRemainderColorCommand = new FbCommand();
+						aRemainderColorCommand.Connection = aOrderTrans.aFBConnection;
+						aRemainderBind = new BindingSource();
+						FillStockColorRemainderValue();
+					}
+					catch{MessageBox.Show("Server Veritabanında Bakiye Sorgulaması Gerçekleştirilemedi.");}
 					// The transaction is used only for reading, so rolling back ends it without
 					// changing server data.
 					aFBTrans.Rollback();
+					aOrderTrans.aFBConnection.Close();
 				}
+				aOrderTrans.Dispose();
 			}
 		}
 		#region LOCAL PROCEDURES

@@ -166,6 +166,7 @@ namespace GalsaNex
             aReader = aCommand.ExecuteReader();
             aReader.Read();
             int ReturnValue = Convert.ToInt32(aReader["ORDERCOUNTER"].ToString());
+            aReader.Close();
             return ReturnValue;
         }
 
@@ -188,6 +189,7 @@ namespace GalsaNex
                 // result.
                 if (aReader["ID"].ToString() != "0")
                 {
+                    aReader.Close();
                     aCommand.CommandText = "SELECT BARCODE, STOCKCODE, STOCKNAME, TAKEPRICE1, TAKEPRICE2, TAKEPRICE3, TAKEPRICE4, TAKEPRICE5, SALEPRICE1, SALEPRICE2, SALEPRICE3, SALEPRICE4, SALEPRICE5, PICTUREFILE, TALENTPROP FROM STOCKCARD " + Condition;
                     aReader = aCommand.ExecuteReader();
                     aReader.Read();
@@ -201,6 +203,7 @@ namespace GalsaNex
                 }
                 else
                 {
+                    aReader.Close();
                     MessageBox.Show("Girdiğiniz Barkod Değerine Uyan Stok Bulunamadı, Lütfen Sunucudan Transfer Yapınız.");
                 }
                 // aCommand is shared by every lookup, so its parameters must be cleared after each
@@ -694,9 +697,19 @@ namespace GalsaNex
             {
                 MessageBox.Show("Aşağıdaki Hata Nedeniyle Kayıt Yapılamadı : " + E);
                 aCommand.Parameters.Clear();
-                aReader.Close();
-                aFBCommand.Parameters.Clear();
-                aFBDataReader.Close();
+                if (aReader != null)
+                    aReader.Close();
+                if (aFBCommand != null)
+                    aFBCommand.Parameters.Clear();
+                if (aFBDataReader != null)
+                    aFBDataReader.Close();
+                // Disposing a transaction that is still pending rolls it back. A committed one is
+                // left as it is.
+                if (aTrans != null)
+                    aTrans.Dispose();
+                if (aFBTransaction != null)
+                    aFBTransaction.Dispose();
+                aCommand.Transaction = null;
             }
         }
 
@@ -733,6 +746,7 @@ namespace GalsaNex
                     // All row inserts and updates for the order run inside one local transaction
                     // and are committed only after the last row succeeds.
                     aTrans = aConn.BeginTransaction();
+                    aCommand.Transaction = aTrans;
                     for (int i = 0; i < RowCount; i++)
                     {
                         ID = aDataSet.Tables["ORDERTRANS"].Rows[i]["ID"].ToString();
@@ -792,6 +806,7 @@ namespace GalsaNex
                     }
 
                     aTrans.Commit();
+                    aCommand.Transaction = null;
                     // ConnectionState.Open converts to true and Closed converts to false. So the
                     // server send only runs when the Firebird connection was created and opened.
                     if ((aFBCommand != null) && (Convert.ToBoolean(aFBConnection.State)))
@@ -833,9 +848,11 @@ namespace GalsaNex
                 SqlServerCE.SqlCeDataReader aRead = aComm.ExecuteReader();
                 aRead.Read();
                 aComm.Parameters.Clear();
+                string aCount = aRead[0].ToString();
+                aRead.Close();
                 // Only a count of exactly one counts as a valid customer. A code that appears
                 // twice is rejected the same way as a missing one.
-                if (aRead[0].ToString() == "1")
+                if (aCount == "1")
                 {
                     return true;
                 }
@@ -862,6 +879,7 @@ namespace GalsaNex
                 frmStockDetailViewer aForm = new frmStockDetailViewer();
                 aForm.CurrentStockCode = CurrProductCode;
                 aForm.ShowDialog();
+                aForm.Dispose();
             }
         }
         #endregion

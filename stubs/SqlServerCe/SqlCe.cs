@@ -35,7 +35,7 @@ namespace System.Data.SqlServerCe
 
     public class SqlCeTransaction
     {
-        SqliteTransaction aTrans;
+        internal SqliteTransaction aTrans;
 
         internal SqlCeTransaction(SqliteTransaction Trans)
         {
@@ -45,6 +45,12 @@ namespace System.Data.SqlServerCe
         public void Commit()
         {
             aTrans.Commit();
+        }
+
+        // Rolls back a transaction still pending; a committed one is left as it is.
+        public void Dispose()
+        {
+            aTrans.Dispose();
         }
     }
 
@@ -66,13 +72,17 @@ namespace System.Data.SqlServerCe
     public class SqlCeCommand
     {
         public SqlCeConnection Connection;
+        public SqlCeTransaction Transaction;
         public string CommandText;
         public SqlCeParameterCollection Parameters = new SqlCeParameterCollection();
 
-        // Every execution gets a command of its own, so a reader still open stays valid.
+        // Every execution gets a command of its own, so a reader still open stays valid. It is
+        // disposed when its work is done, so that Close releases the database file.
         internal SqliteCommand CreateCommand()
         {
             SqliteCommand aCommand = new SqliteCommand(CommandText, Connection.aConn);
+            if (Transaction != null)
+                aCommand.Transaction = Transaction.aTrans;
             foreach (KeyValuePair<string, object> aParam in Parameters.Values)
             {
                 aCommand.Parameters.AddWithValue(aParam.Key, aParam.Value);
@@ -82,21 +92,25 @@ namespace System.Data.SqlServerCe
 
         public SqlCeDataReader ExecuteReader()
         {
-            return new SqlCeDataReader(CreateCommand().ExecuteReader());
+            SqliteCommand aCommand = CreateCommand();
+            return new SqlCeDataReader(aCommand, aCommand.ExecuteReader());
         }
 
         public int ExecuteNonQuery()
         {
-            return CreateCommand().ExecuteNonQuery();
+            using (SqliteCommand aCommand = CreateCommand())
+                return aCommand.ExecuteNonQuery();
         }
     }
 
     public class SqlCeDataReader
     {
+        SqliteCommand aCommand;
         SqliteDataReader aReader;
 
-        internal SqlCeDataReader(SqliteDataReader Reader)
+        internal SqlCeDataReader(SqliteCommand Command, SqliteDataReader Reader)
         {
+            aCommand = Command;
             aReader = Reader;
         }
 
@@ -128,6 +142,7 @@ namespace System.Data.SqlServerCe
         public void Close()
         {
             aReader.Close();
+            aCommand.Dispose();
         }
     }
 
@@ -143,7 +158,8 @@ namespace System.Data.SqlServerCe
 
         public int Fill(DataSet aDataSet, string TableName)
         {
-            return new SqliteDataAdapter(SelectCommand.CreateCommand()).Fill(aDataSet, TableName);
+            using (SqliteCommand aCommand = SelectCommand.CreateCommand())
+                return new SqliteDataAdapter(aCommand).Fill(aDataSet, TableName);
         }
     }
 }

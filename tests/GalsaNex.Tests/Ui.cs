@@ -105,6 +105,18 @@ namespace GalsaNex.Tests
             return aForm;
         }
 
+        /// <summary>Saves an order of C001 with S001 and the line whose save fails, deletes that line and saves again.</summary>
+        public static void SaveAgainWithoutFailingLine(frmOrderTrans aForm, string Barcode)
+        {
+            Enter(aForm, "txtCode", "C001");
+            AddLine(aForm, "8690000000011");
+            AddLine(aForm, Barcode);
+            Click(aForm, "button7");
+            Get<DataGrid>(aForm, "grdStocks").CurrentRowIndex = 1;
+            Click(aForm, "button6");
+            Click(aForm, "button7");
+        }
+
         public static DataTable Rows(frmOrderTrans aForm)
         {
             return Get<DataSet>(aForm, "aDataSet").Tables["ORDERTRANS"];
