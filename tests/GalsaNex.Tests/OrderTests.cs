@@ -205,14 +205,10 @@ namespace GalsaNex.Tests
             Ui.NewDatabase();
             // The second row's insert fails, as on a full disk.
             Ui.Sql("CREATE TRIGGER FAILROW BEFORE INSERT ON ORDERTRANS WHEN NEW.STOCKCODE='S002' BEGIN SELECT RAISE(ABORT, 'disk full'); END");
-            frmOrderTrans aForm = Ui.OpenOrder();
-            var aSeen = new List<string>();
-            using (Ui.Messages(aSeen, DialogResult.Yes))
-                Ui.SaveAgainWithoutFailingLine(aForm, "8690000000028");
+            List<string> aSeen = Ui.SaveAgainWithoutFailingLine("8690000000028");
             Assert.StartsWith("Aşağıdaki Hata Nedeniyle Kayıt Yapılamadı", aSeen[0]);
             Assert.Equal(new[] { "Aktif Satır Silinecektir, Emin misiniz?", "Sipariş Bilgileri Kaydedildi." }, aSeen.GetRange(1, aSeen.Count - 1));
             Assert.Equal("MB0000001 S001", Ui.Sql("SELECT GROUP_CONCAT(ORDERNO || ' ' || STOCKCODE) FROM ORDERTRANS"));
-            aForm.Close();
         }
 
         [Fact]

@@ -52,12 +52,10 @@ namespace GalsaNex.Tests
             Ui.NewDatabase(1);
             // The server refuses S003's row partway through the send.
             Ui.Server("CREATE OR ALTER TRIGGER FAILROW FOR ORDERTRANS BEFORE INSERT AS BEGIN IF (NEW.STOCKCODE = 'S003') THEN NEW.PIECE = 1 / 0; END");
-            frmOrderTrans aForm = Ui.OpenOrder();
-            var aSeen = new List<string>();
+            List<string> aSeen;
             try
             {
-                using (Ui.Messages(aSeen, DialogResult.Yes))
-                    Ui.SaveAgainWithoutFailingLine(aForm, "8690000000035");
+                aSeen = Ui.SaveAgainWithoutFailingLine("8690000000035");
             }
             finally
             {
@@ -66,7 +64,6 @@ namespace GalsaNex.Tests
             Assert.StartsWith("Aşağıdaki Hata Nedeniyle Kayıt Yapılamadı", aSeen[0]);
             Assert.Equal(new[] { "Aktif Satır Silinecektir, Emin misiniz?", "Sipariş Bilgileri İşlendi." }, aSeen.GetRange(1, aSeen.Count - 1));
             Assert.Equal("MB0000002 S001", Ui.Server("SELECT LIST(ORDERNO || ' ' || STOCKCODE) FROM ORDERTRANS"));
-            aForm.Close();
         }
 
         [Fact]

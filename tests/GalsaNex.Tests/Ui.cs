@@ -105,16 +105,26 @@ namespace GalsaNex.Tests
             return aForm;
         }
 
-        /// <summary>Saves an order of C001 with S001 and the line whose save fails, deletes that line and saves again.</summary>
-        public static void SaveAgainWithoutFailingLine(frmOrderTrans aForm, string Barcode)
+        /// <summary>
+        /// Saves a new order of C001 with S001 and the line whose save fails, deletes that line
+        /// (answering Yes) and saves again; returns the messages shown.
+        /// </summary>
+        public static List<string> SaveAgainWithoutFailingLine(string Barcode)
         {
-            Enter(aForm, "txtCode", "C001");
-            AddLine(aForm, "8690000000011");
-            AddLine(aForm, Barcode);
-            Click(aForm, "button7");
-            Get<DataGrid>(aForm, "grdStocks").CurrentRowIndex = 1;
-            Click(aForm, "button6");
-            Click(aForm, "button7");
+            frmOrderTrans aForm = OpenOrder();
+            var aSeen = new List<string>();
+            using (Messages(aSeen, DialogResult.Yes))
+            {
+                Enter(aForm, "txtCode", "C001");
+                AddLine(aForm, "8690000000011");
+                AddLine(aForm, Barcode);
+                Click(aForm, "button7");
+                Get<DataGrid>(aForm, "grdStocks").CurrentRowIndex = 1;
+                Click(aForm, "button6");
+                Click(aForm, "button7");
+            }
+            aForm.Close();
+            return aSeen;
         }
 
         public static DataTable Rows(frmOrderTrans aForm)
