@@ -377,9 +377,9 @@ namespace GalsaNex
 				aCommand = new SqlCeCommand();
 				aCommand.Connection = aConn;
 				aDataSet = new DataSet();
-				// Order matters: LoadStoakValue opens aReader on the single row, which
+				// Order matters: LoadStockValue opens aReader on the single row, which
 				// FillStockImage and FillStockPrices read. They must run before aReader.Close().
-				LoadStoakValue();
+				LoadStockValue();
 				FillStockImage();
 				FillStockProperties();
 				FillStockPrices();
@@ -433,7 +433,7 @@ namespace GalsaNex
 		/// Only the first matching row is read. If the code is unknown, Read returns false, and the
 		/// later column reads throw into the catch in the Load handler.
 		/// </summary>
-		private void LoadStoakValue()
+		private void LoadStockValue()
 		{
 			aCommand.CommandText = "SELECT TAKEPRICE1, TAKEPRICE2, TAKEPRICE3, TAKEPRICE4, TAKEPRICE5, SALEPRICE1, SALEPRICE2, SALEPRICE3, SALEPRICE4, SALEPRICE5, PICTUREFILE FROM STOCKCARD WHERE STOCKCODE=@STOCKCODE";
 			aCommand.Parameters.AddWithValue("@STOCKCODE", CurrentStockCode);
