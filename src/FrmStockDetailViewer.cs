@@ -369,7 +369,7 @@ namespace GalsaNex
 		}
 		private void frmStockDetailViewer_Load(object sender, EventArgs e)
 		{
-			aConn = new SqlCeConnection(@global.ConnStr);
+			aConn = new SqlCeConnection(global.ConnStr);
 			try
 			{
 				aConn.Open();
@@ -392,7 +392,7 @@ namespace GalsaNex
 			}
 			// Everything shown is read by now; the grid keeps its rows without the connection.
 			aConn.Close();
-			if(@global.WorkKind == 1)
+			if(global.WorkKind == 1)
 			{
 				frmOrderTrans aOrderTrans = new frmOrderTrans();
 				try
@@ -447,7 +447,7 @@ namespace GalsaNex
 			{
 				// Only the file name of the stored path is kept and placed under the share. For a
 				// stored "D:\x\a.jpg" the result is "\\" + StockImageNetworkPath + "\a.jpg".
-				PictureFile = "\\\\" + @global.StockImageNetworkPath + "\\" + System.IO.Path.GetFileName(PictureFile);
+				PictureFile = "\\\\" + global.StockImageNetworkPath + "\\" + System.IO.Path.GetFileName(PictureFile);
 				if(System.IO.File.Exists(PictureFile) == true)
 				{
 					ShowMyImage(PictureFile, 0, 0);
