@@ -588,7 +588,7 @@ namespace GalsaNex
 			aRemainderColorReader = aRemainderColorCommand.ExecuteReader();
 			// SUM wrapped in COALESCE always yields one row, 0 when no transactions match.
 			// Clearing the parameters here lets the next call add exactly three again.
-			if(Convert.ToBoolean(aRemainderColorReader.HasRows))
+			if(aRemainderColorReader.HasRows)
 			{
 				aRemainderColorReader.Read();
 				Total = Convert.ToDouble(aRemainderColorReader[0].ToString());
@@ -602,7 +602,7 @@ namespace GalsaNex
 			grdStockRemainderForColor.TableStyles.Clear();
 			// At the designer width of 234, (234 - 35) / 2 = 99 pixels per column. The integer
 			// division drops the half.
-			int gridColumnSize = Convert.ToInt16(Math.Round(Convert.ToDecimal((grdStockRemainderForColor.Width - 35) / 2)));
+			int gridColumnSize = (grdStockRemainderForColor.Width - 35) / 2;
 			DataGridTableStyle TableStyle = new DataGridTableStyle();
 			TableStyle.MappingName = "REMAINDERSTOCKCOLOR";
 

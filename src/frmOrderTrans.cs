@@ -618,11 +618,11 @@ namespace GalsaNex
             int aCount=aDataSet.Tables["ORDERTRANS"].Rows.Count;
             for (int i = 0; i < aCount; i++)
             {
-                TotalPiece = TotalPiece + Convert.ToDouble(CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["PIECE"].ToString()));
-                DistanceAmount = DistanceAmount + Convert.ToDouble(CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["NETAMOUNT"].ToString()));
-                DiscountAmount = DiscountAmount + Convert.ToDouble(CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["DISCOUNTAMOUNT"].ToString()));
-                TalentAmount = TalentAmount + Convert.ToDouble(CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["TALENTAMOUNT"].ToString()));
-                GeneralTotal = GeneralTotal + Convert.ToDouble(CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["GENERALNETAMOUNT"].ToString()));
+                TotalPiece = TotalPiece + CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["PIECE"].ToString());
+                DistanceAmount = DistanceAmount + CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["NETAMOUNT"].ToString());
+                DiscountAmount = DiscountAmount + CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["DISCOUNTAMOUNT"].ToString());
+                TalentAmount = TalentAmount + CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["TALENTAMOUNT"].ToString());
+                GeneralTotal = GeneralTotal + CheckDoubleValue(aDataSet.Tables["ORDERTRANS"].Rows[i]["GENERALNETAMOUNT"].ToString());
             }
 
             txtTotalPiece.Text = TotalPiece.ToString();
@@ -1123,7 +1123,7 @@ namespace GalsaNex
                 aCommand.CommandText = "delete from ordertrans where id=@id";
                 for (int i = 0; i < DeleteRecList.Count; i++)
                 {
-                    aCommand.Parameters.AddWithValue("@id", DeleteRecList[i].ToString());
+                    aCommand.Parameters.AddWithValue("@id", DeleteRecList[i]);
                     aCommand.ExecuteNonQuery();
                     aCommand.Parameters.Clear();
                 }
