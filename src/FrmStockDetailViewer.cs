@@ -524,8 +524,7 @@ namespace GalsaNex
 		}
 		private void FillStockRemainderValue()
 		{
-			String CommandString = "SELECT REMAINDERPIECE FROM SP_STOCKSTATE(@STOCKCODE)";
-			aFBCommand.CommandText = CommandString;
+			aFBCommand.CommandText = "SELECT REMAINDERPIECE FROM SP_STOCKSTATE(@STOCKCODE)";
 			aFBCommand.Parameters.AddWithValue("@STOCKCODE", CurrentStockCode);
 			aFBReader = aFBCommand.ExecuteReader();
 			aFBReader.Read();

@@ -130,8 +130,7 @@ namespace GalsaNex
             // A blank stored date leaves the picker at its current value.
             if ((TransDateStr != "") && (TransDateStr != null) && (TransDateStr != " "))
             {
-                DateTime TransDate = Convert.ToDateTime(TransDateStr);
-                dtpTransDate.Value = TransDate;
+                dtpTransDate.Value = Convert.ToDateTime(TransDateStr);
             }
             txtCashPayment.Text = aDataSet.Tables["ORDERTRANS"].Rows[0]["CASHPAYMENT"].ToString();
             txtSlipPayment.Text = aDataSet.Tables["ORDERTRANS"].Rows[0]["SLIPPAYMENT"].ToString();
@@ -953,8 +952,7 @@ namespace GalsaNex
                 // The path joins the server and the folder as
                 // "server:folder\Database\firm\year\ISYS.FDB". With firm 01 and year 2020, the
                 // file sits under Database\01\2020.
-                string FirmaDBYeri = global.ServerIP + ":" + global.PremiumPath + "\\Database\\" + global.CurrFirmCode + "\\" + global.CurrWorksYear + "\\ISYS.FDB";
-                return FirmaDBYeri;
+                return global.ServerIP + ":" + global.PremiumPath + "\\Database\\" + global.CurrFirmCode + "\\" + global.CurrWorksYear + "\\ISYS.FDB";
             }
         }
 
