@@ -536,7 +536,7 @@ namespace GalsaNex
 
         private void txtTitle_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 SearchCustomer("TITLE", txtTitle.Text);
             }
@@ -656,7 +656,7 @@ namespace GalsaNex
 
         private void txtCode_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (txtCode.Text != "")
                 {
@@ -667,7 +667,7 @@ namespace GalsaNex
 
         private void txtBarcode_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (txtBarcode.Text != "")
                 {
